@@ -54,12 +54,9 @@ namespace Scripts.AutoControlScripts
                 AutoRootObj.GetComponent<Rigidbody>().velocity += AutoRootObj.transform.right * 20;
 
             }
-            // && binds tighter than ||, so any INNERCOL hit applies this push regardless of the
-            // side.
-            if (col.tag.Equals("INNERCOL")|| col.tag.Equals("OUTTERCOL")&& nameoftheside.Equals("PA_Col_front"))
+            if ((col.tag.Equals("INNERCOL")|| col.tag.Equals("OUTTERCOL"))&& nameoftheside.Equals("PA_Col_front"))
                 {
-                // Vector3.forward is the world axis, not the vehicle's own forward direction.
-                AutoRootObj.GetComponent<Rigidbody>().velocity -= Vector3.forward * 20;
+                AutoRootObj.GetComponent<Rigidbody>().velocity -= AutoRootObj.transform.forward * 20;
             }
 
 

@@ -15,6 +15,7 @@ namespace Scripts.MenuControllerCS
         // Use this for initialization
         void Start()
         {
+            ControllerSet();
         }
 
         /// <summary>
