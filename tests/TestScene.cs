@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using Scripts.AutoControlScripts;
 using Scripts.Commonscripts;
 using Scripts.LevelScripts;
@@ -6,7 +9,7 @@ using UnityEngine.Purchasing;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Starts each test from a fresh install: no saved progress, no race state.</summary>
+/// <summary>Starts each test from a fresh install, and loads the host's scenes as the game does.</summary>
 static class TestScene
 {
     public static void Reset()
@@ -20,9 +23,44 @@ static class TestScene
         InputController.VerticalAxis = InputController.HorizontalAxis = 0;
         AudioManager_Car.crashsounOn_off = true;
         UnityPurchasing.approvesPurchasesInTests = false;
+        Fb_login.curr_time = 0;
         Social.reported.Clear();
         Engine.errors.Clear();
     }
 
-    public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+    public static void Menu()
+    {
+        Engine.Load(Scenes.Menu);
+        Engine.Run(2);
+    }
+
+    public static void Race() { Engine.Load(Scenes.Race); }
+
+    /// <summary>An object of the scene, active or not.</summary>
+    public static GameObject Obj(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
+
+    public static T Get<T>(string name) => Obj(name).GetComponent<T>();
+
+    public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
+
+    public static string State(string name) => Get<Animator>(name).state;
+
+    public static bool Emitting(string name) => Get<ParticleSystem>(name).emission.enabled;
+
+    public static void Touch(Vector2 pixel)
+    {
+        Input.TouchAt(pixel.x, pixel.y);
+        Engine.Frame();
+    }
+
+    /// <summary>What the game prints on the console while it acts.</summary>
+    public static string Console(Action act)
+    {
+        var old = System.Console.Out;
+        var output = new StringWriter();
+        System.Console.SetOut(output);
+        try { act(); }
+        finally { System.Console.SetOut(old); }
+        return output.ToString();
+    }
 }
