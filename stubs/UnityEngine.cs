@@ -315,15 +315,15 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         public static Touch[] touches { get; private set; } = new Touch[0];
         public static int touchCount => touches.Length;
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
-        // The host's keyboard and screen: each lasts for the next frame.
-        public static void Press(KeyCode key) { down.Add(key); }
-        public static void Release(KeyCode key) { up.Add(key); }
+        // The host's keyboard and screen: each lasts for the next frame; only a held key goes up.
+        public static void Press(KeyCode key) { if (held.Add(key)) down.Add(key); }
+        public static void Release(KeyCode key) { if (held.Remove(key)) up.Add(key); }
         public static void TouchAt(float x, float y) { touches = new[] { new Touch { position = new Vector2(x, y), phase = TouchPhase.Began } }; }
 
         internal static void EndFrame()
