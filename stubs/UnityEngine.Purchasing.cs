@@ -68,7 +68,7 @@ namespace UnityEngine.Purchasing
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
             var google = storeIDs.FirstOrDefault(p => p.Key == GooglePlay.Name).Value;
-            products.Add(new Product { definition = new ProductDefinition { id = id, storeSpecificId = google ?? id, type = type } });
+            products.Add(new Product { definition = new ProductDefinition { id = id, storeSpecificId = google ?? id } });
             return this;
         }
     }
@@ -76,7 +76,6 @@ namespace UnityEngine.Purchasing
     public class ProductDefinition
     {
         public string id, storeSpecificId;
-        public ProductType type;
     }
 
     public class Product
