@@ -116,18 +116,28 @@ public static class Program
     // Only the game's own statics: the values that parts of the game outside this code set.
     static void SetStatic(string target, string value)
     {
-        var type = GameType(target);
-        var field = type.GetField(Member(target), BindingFlags.Public | BindingFlags.Static);
-        var property = type.GetProperty(Member(target), BindingFlags.Public | BindingFlags.Static);
-        if (field != null) field.SetValue(null, System.Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
-        else if (property != null) property.SetValue(null, System.Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture));
-        else throw new ArgumentException("no static " + target);
+        var (field, property) = Static(target, false);
+        var type = field != null ? field.FieldType : property.PropertyType;
+        var converted = System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        if (field != null) field.SetValue(null, converted);
+        else property.SetValue(null, converted);
     }
 
-    static Type GameType(string target)
+    // TYPE.MEMBER: a public static field or property of the game's code (or, to show, of a stand-in).
+    static (FieldInfo, PropertyInfo) Static(string target, bool standIns)
+    {
+        var type = GameType(target, standIns);
+        var field = type.GetField(Member(target), BindingFlags.Public | BindingFlags.Static);
+        var property = type.GetProperty(Member(target), BindingFlags.Public | BindingFlags.Static);
+        if (field == null && property == null) throw new ArgumentException("no static " + target);
+        return (field, property);
+    }
+
+    static Type GameType(string target, bool standIns = false)
     {
         var name = target.Substring(0, target.LastIndexOf('.'));
-        return game.GetTypes().FirstOrDefault(t => t.Name == name || t.FullName == name) ?? throw new ArgumentException("no game type '" + name + "'");
+        var types = standIns ? game.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()) : game.GetTypes();
+        return types.FirstOrDefault(t => t.Name == name || t.FullName == name) ?? throw new ArgumentException("no type '" + name + "'");
     }
 
     static string Member(string target) => target.Substring(target.LastIndexOf('.') + 1);
@@ -141,12 +151,7 @@ public static class Program
             return go.name + ": active=" + go.activeInHierarchy + " tag=" + go.tag + " " + string.Join(" ", go.Components.Select(Describe).Where(d => d != ""));
         }
         if (!target.Contains('.')) throw new ArgumentException("no object '" + target + "'");
-        var name = target.Substring(0, target.LastIndexOf('.'));
-        var type = game.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()).FirstOrDefault(t => t.Name == name || t.FullName == name)
-            ?? throw new ArgumentException("no type '" + name + "'");
-        var field = type.GetField(Member(target), BindingFlags.Public | BindingFlags.Static);
-        var property = type.GetProperty(Member(target), BindingFlags.Public | BindingFlags.Static);
-        if (field == null && property == null) throw new ArgumentException("no static " + target);
+        var (field, property) = Static(target, true);
         return target + " = " + (field != null ? field.GetValue(null) : property.GetValue(null));
     }
 
