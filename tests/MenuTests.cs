@@ -62,6 +62,10 @@ public class MenuTests
         Assert.Equal("2", Text("pos_text"));
         Assert.Equal("cup_silver", Get<Image>("winning_img").sprite.name);
         Assert.Equal("Bangalore", SetAndGetSelected.selected_state_name);
+
+        LockUnlockCountry.time_Bangalore = 83.045f;
+        Touch(Scenes.CityPixel(0));
+        Assert.Equal("01\"23\"04", Text("besttime_text"));
     }
 
     [Fact]

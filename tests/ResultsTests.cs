@@ -52,6 +52,10 @@ public class ResultsTests
         Assert.Equal("win_panel_in_again", State("pos_panel_ani"));
         Assert.Equal("TopOut", State("ScoreDetails_ani"));
 
+        Results.first_win_panel(2, 83.045f, "Bangalore");
+        Assert.Equal("1\"23\"04", Text("best_time_txt"));
+        Assert.Equal("1\"23\"04", Text("best_conntent_txt"));
+
         LockUnlockCountry.time_Bangalore = 80;
         Results.first_win_panel(2, 90, "Bangalore");
         Assert.Equal(80, Fb_login.curr_time);
