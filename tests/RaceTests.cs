@@ -119,7 +119,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R3_turbo_spends_a_charge_for_two_seconds_and_the_HUD_fades_at_none()
+    public void R3_turbo_spends_a_charge_for_two_seconds_the_HUD_fades_at_none_and_a_restart_ends_it()
     {
         Assert.Equal(3, Wallet.match_turbo);
         Bike.TurboUp();
@@ -139,6 +139,14 @@ public class RaceTests
         Bike.TurboUp();
         Assert.False(InputController.Turbo);
         Assert.Equal(0, Wallet.match_turbo);
+
+        Wallet.match_turbo = 1;
+        Bike.TurboUp();
+        Bike.BrakingUP();
+        Race();
+        Engine.Run(2.1f);
+        Assert.False(InputController.Turbo || InputController.braking);
+        Assert.Equal(0, Speed);
     }
 
     [Fact]

@@ -26,7 +26,7 @@ namespace Scripts.AutoControlScripts
         private ParticleSystem PowerHit1;
         /// <summary>
         /// Static so that buttons and other scripts can write input without a reference; the values
-        /// persist across scene loads, which is why Start zeroes the axes.
+        /// persist across scene loads, which is why Start zeroes the axes and clears the flags.
         /// </summary>
         public static float VerticalAxis, HorizontalAxis = 0;
         public static bool AccelerationIn, braking, ReverseIn, TurnLeft, TurnRight, Turbo,rightside, leftside;
@@ -75,6 +75,7 @@ namespace Scripts.AutoControlScripts
             out_of_fuel_flag = true;
             VerticalAxis = 0;
             HorizontalAxis = 0;
+            AccelerationIn = braking = ReverseIn = TurnLeft = TurnRight = Turbo = false;
             SMLCall = GameObject.Find("tireSkidMarkL").GetComponent<SkidMark>();
             SMRCall = GameObject.Find("tireSkidMarkR").GetComponent<SkidMark>();
             epcall = GameObject.Find("effectController").GetComponent<EffectParticles>();
