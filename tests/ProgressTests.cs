@@ -15,7 +15,6 @@ public class ProgressTests
     [InlineData(399, false)]
     public void A_first_place_in_Bangalore_unlocks_Delhi_from_400_coins(int coins, bool unlocked)
     {
-        LockUnlockCountry.pos_Bangalore = 1;
         Wallet.totlal_coins = coins;
 
         LockUnlockCountry.SetScoreAndTimePosition("Bangalore", 0, 80f, 1);
@@ -44,10 +43,10 @@ public class ProgressTests
     [InlineData(0, false)]
     [InlineData(6, false)]
     [InlineData(5, true)]
-    public void Only_a_stored_place_from_1_to_5_unlocks_the_next_city(int place, bool unlocked)
+    public void Only_a_place_from_1_to_5_unlocks_the_next_city_whatever_place_was_stored(int place, bool unlocked)
     {
         Wallet.totlal_coins = 10000;
-        LockUnlockCountry.pos_Delhi = place;
+        LockUnlockCountry.pos_Delhi = unlocked ? 0 : 1;
         LockUnlockCountry.SetScoreAndTimePosition("Delhi", 0, 80f, place);
         Assert.Equal(unlocked, SetAndGetAutoData.getBoolean("Chennai"));
     }

@@ -227,8 +227,8 @@ namespace Scripts.StoreAndRetrive
             switch (statename)
             {
                 // Each case follows the same pattern. If the wallet holds at least this city's
-                // loc_unlock threshold and the city's stored place is between 1 and 5, the next
-                // city in the chain is unlocked. Racing Delhi checks loc_unlock[1] (900) and
+                // loc_unlock threshold and the place this race records is between 1 and 5, the
+                // next city in the chain is unlocked. Racing Delhi checks loc_unlock[1] (900) and
                 // unlocks Chennai.
                 case "Delhi":
                     {
@@ -241,11 +241,9 @@ namespace Scripts.StoreAndRetrive
                         if ((Wallet.totlal_coins>=loc_unlock[1]) )
                         {
                             Debug.Log("Try Unlocked");
-                            // get_position reads the place already saved for this city. The
-                            // assignment of the new position comes after this check, so the place
-                            // tested here is the one stored by an earlier call. The "!= 0"
-                            // excludes a city with no stored place.
-                            if ((get_position(statename) <= 5)&&(get_position(statename)!=0))
+                            // The place tested is the one this race records, so a first
+                            // top-five unlocks too. The "!= 0" excludes a race with no place.
+                            if ((position <= 5)&&(position!=0))
                             {
                                 Debug.Log("Unlocked");
                                 Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Chennai", true);
@@ -271,7 +269,7 @@ namespace Scripts.StoreAndRetrive
                         Debug.Log("EnterBan" + lu_Bangalore);
 
 
-                        if (((Wallet.totlal_coins >= loc_unlock[0]) && (get_position(statename) <= 5)&& (get_position(statename) != 0)))
+                        if (((Wallet.totlal_coins >= loc_unlock[0]) && (position <= 5)&& (position != 0)))
                         {
                             Debug.Log("Correct chennai");
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Delhi", true);
@@ -291,7 +289,7 @@ namespace Scripts.StoreAndRetrive
                         // Chennai uses loc_unlock[2] (1400) and unlocks Beijing, which carries the
                         // city chain from India into China. This is separate from the country
                         // unlock in Country_unlock_code.
-                        if ((Wallet.totlal_coins >= loc_unlock[2]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[2]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Beijing", true);
 
@@ -307,7 +305,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Beijing += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[3]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[3]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Jingzhou", true);
 
@@ -322,7 +320,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Jingzhou += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[4]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[4]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Tokyo", true);
 
@@ -337,7 +335,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Tokyo += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[5]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[5]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Kyoto", true);
 
@@ -352,7 +350,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Kyoto += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[6]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[6]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Jakarta", true);
 
@@ -366,7 +364,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Jakarta += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[7]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[7]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Bandung", true);
 
@@ -380,7 +378,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Bandung += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[8]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[8]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Bangkok", true);
 
@@ -396,7 +394,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Bangkok += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[9]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[9]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Pattaya", true);
 
@@ -412,7 +410,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Pattaya += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[10]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[10]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Kuala_Lumpur", true);
 
@@ -428,7 +426,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Kuala_Lumpur += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[11]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[11]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Selangor", true);
 
@@ -445,7 +443,7 @@ namespace Scripts.StoreAndRetrive
 
                         lu_Selangor += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[12]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[12]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Paris", true);
 
@@ -462,7 +460,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Paris += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[13]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[13]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Versailes", true);
 
@@ -477,7 +475,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Versailes += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[14]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[14]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("London", true);
 
@@ -493,7 +491,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_London += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[15]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[15]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Wiltshire", true);
 
@@ -508,7 +506,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Wiltshire += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[16]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[16]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("NewYork", true);
 
@@ -523,7 +521,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_NewYork += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[17]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[17]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("California", true);
 
@@ -538,7 +536,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_California += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[18]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[18]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Cucuta", true);
 
@@ -554,7 +552,7 @@ namespace Scripts.StoreAndRetrive
                     {
                         lu_Cucuta += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[19]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[19]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Cano_Cristales", true);
 
@@ -573,7 +571,7 @@ namespace Scripts.StoreAndRetrive
                         
                         lu_Cano_Cristales += coincount;
 
-                        if ((Wallet.totlal_coins >= loc_unlock[20]) && (get_position(statename) <= 5) && (get_position(statename) != 0))
+                        if ((Wallet.totlal_coins >= loc_unlock[20]) && (position <= 5) && (position != 0))
                         {
                             Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean(statename, true);
 
@@ -797,7 +795,7 @@ namespace Scripts.StoreAndRetrive
 
         /// <summary>
         /// Returns the saved finishing place, or 0 for an unknown name or a city not yet placed.
-        /// SetScoreAndTimePosition relies on 0 meaning "no place".
+        /// Its callers rely on 0 meaning "no place".
         /// </summary>
         public static int get_position(string statename)
         {
