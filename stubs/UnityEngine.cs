@@ -119,6 +119,8 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)method.Invoke(this, null));
         }
 
+        public void StopCoroutine(string methodName) { Engine.StopRoutines(this, methodName); }
+
         public void Invoke(string methodName, float time) { StartCoroutine(InvokeLater(methodName, time)); }
 
         IEnumerator InvokeLater(string methodName, float time)
@@ -554,6 +556,12 @@ namespace UnityEngine
         {
             Advance(owner, routine);
             return new Coroutine();
+        }
+
+        // A coroutine's iterator type is named after its method: <name>d__N.
+        internal static void StopRoutines(MonoBehaviour owner, string methodName)
+        {
+            routines.RemoveAll(r => r.owner == owner && r.routine.GetType().Name.StartsWith("<" + methodName + ">"));
         }
 
         static void Advance(MonoBehaviour owner, IEnumerator routine)

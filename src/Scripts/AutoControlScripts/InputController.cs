@@ -330,8 +330,8 @@ namespace Scripts.AutoControlScripts
             VerticalAxis = 0;
         }
         /// <summary>
-        /// Each call spends one turbo charge for a 2 second boost. Calls made while a boost is
-        /// running start another coroutine, and the first one to finish ends the boost early.
+        /// Each call spends one turbo charge for a 2 second boost. A call made while a boost is
+        /// running starts its 2 seconds again.
         /// </summary>
         public void TurboUp()
         {
@@ -344,7 +344,8 @@ namespace Scripts.AutoControlScripts
                     Wallet.match_turbo--;
                     Turbo = true;
                     epcall.turboeffectOn(true);
-                    StartCoroutine(turbo_down_process());
+                    StopCoroutine("turbo_down_process");
+                    StartCoroutine("turbo_down_process");
                 }
             }
             
