@@ -112,6 +112,7 @@ namespace Scripts.Commonscripts
             fuelSound.Stop();
             ButtonSound.Stop();
             coinSound.Stop();
+            turboSound.Stop();
         }
         public void Pause_All_sound()
         {
@@ -123,6 +124,7 @@ namespace Scripts.Commonscripts
             fuelSound.Pause();
             ButtonSound.Pause();
             coinSound.Pause();
+            turboSound.Pause();
         }
         public void Resume_All_sound()
         {
@@ -135,6 +137,7 @@ namespace Scripts.Commonscripts
             fuelSound.UnPause();
             ButtonSound.UnPause();
             coinSound.UnPause();
+            turboSound.UnPause();
         }
         public void OnSliderValueChange_Mainmenu_volume()
         {
