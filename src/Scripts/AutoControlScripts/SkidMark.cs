@@ -34,7 +34,9 @@ namespace Scripts.AutoControlScripts
             }
             
             
-            if (Input.GetKeyUp(KeyCode.Space))
+            // Only a trail still under this wheel is let go: a release with no press in this
+            // scene, the key held as it loads, has none.
+            if (Input.GetKeyUp(KeyCode.Space) && trailMark != null && trailMark.transform.parent == transform)
             {
                 trailMark.transform.parent = null;
                 StartCoroutine(startDestroyObj());
