@@ -66,6 +66,9 @@ public class MenuTests
         LockUnlockCountry.time_Bangalore = 83.045f;
         Touch(Scenes.CityPixel(0));
         Assert.Equal("01\"23\"04", Text("besttime_text"));
+        LockUnlockCountry.time_Bangalore = 83.9997f;
+        Touch(Scenes.CityPixel(0));
+        Assert.Equal("01\"23\"99", Text("besttime_text"));
     }
 
     [Fact]

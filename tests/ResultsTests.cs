@@ -55,6 +55,8 @@ public class ResultsTests
         Results.first_win_panel(2, 83.045f, "Bangalore");
         Assert.Equal("1\"23\"04", Text("best_time_txt"));
         Assert.Equal("1\"23\"04", Text("best_conntent_txt"));
+        Results.first_win_panel(2, 83.9997f, "Bangalore");
+        Assert.Equal("1\"23\"99", Text("best_time_txt"));
 
         LockUnlockCountry.time_Bangalore = 80;
         Results.first_win_panel(2, 90, "Bangalore");

@@ -262,7 +262,7 @@ namespace Scripts.Commonscripts
                 }
                 else
                 {
-                    besttime_text.text = ((int)bestTime / 60).ToString("00") + "\"" + ((int)bestTime % 60).ToString("00") + "\"" + ((bestTime * 1000) % 1000).ToString("000").Substring(0, 2);
+                    besttime_text.text = ((int)bestTime / 60).ToString("00") + "\"" + ((int)bestTime % 60).ToString("00") + "\"" + ((int)((bestTime * 1000) % 1000)).ToString("000").Substring(0, 2);
                     pos_text.text = "" + StoreAndRetrive.LockUnlockCountry.get_position(state_name);
                 }
 

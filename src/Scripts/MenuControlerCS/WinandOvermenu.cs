@@ -175,12 +175,13 @@ namespace Scripts.MenuControlerCS
             out_of_fuel_msg.text = string.Empty;
             pos_txt.text = string.Empty + pos;
             // Shows minutes, seconds and the first two fraction digits. For example 83.456 shows
-            // as 1"23"45 and 83.045 as 1"23"04: the thousandths keep their leading zeros.
-            best_time_txt.text = string.Empty + ((int)(besttime) / 60) + "\"" + ((int)(besttime) % 60).ToString("00") + "\"" + ((besttime * 1000) % 1000).ToString("000").Substring(0, 2);
+            // as 1"23"45, 83.045 as 1"23"04 and 83.9997 as 1"23"99: the whole thousandths, with
+            // their leading zeros.
+            best_time_txt.text = string.Empty + ((int)(besttime) / 60) + "\"" + ((int)(besttime) % 60).ToString("00") + "\"" + ((int)((besttime * 1000) % 1000)).ToString("000").Substring(0, 2);
             Track_name_txt.text = place;
             Place_txt.text = place;
             pos_cont_txt.text = string.Empty + pos;
-            best_conntent_txt.text = string.Empty + ((int)(besttime) / 60) + "\"" + ((int)(besttime) % 60).ToString("00") + "\"" + ((besttime * 1000) % 1000).ToString("000").Substring(0, 2);
+            best_conntent_txt.text = string.Empty + ((int)(besttime) / 60) + "\"" + ((int)(besttime) % 60).ToString("00") + "\"" + ((int)((besttime * 1000) % 1000)).ToString("000").Substring(0, 2);
             Raceer_name.text = Wallet.Raceer_name;
             // A stored best time of 0 or less means no earlier run, so the current time is used.
             if (besttime <= LockUnlockCountry.get_Besttime(SetAndGetSelected.selected_state_name) || LockUnlockCountry.get_Besttime(SetAndGetSelected.selected_state_name) <= 0)
