@@ -21,12 +21,12 @@ namespace Scripts.AutoControlScripts
 
         public void Change_Camera_view()
         {
-            CameraIn.SetActive(CameraIn.activeSelf ? false : true);
-            CameraOut.SetActive(CameraOut.activeSelf ? false : true);
+            CameraIn.SetActive(!CameraIn.activeSelf);
+            CameraOut.SetActive(!CameraOut.activeSelf);
 
             // Checked after both toggles, so the gauge follows the view now active: inside camera
             // moves it, outside restores it.
-            if((CameraOut.activeSelf ? 0 : 1) == 1)
+            if(!CameraOut.activeSelf)
             {
                 UILocFuel.position = MoveFuleLoc.position;
             }
