@@ -98,13 +98,12 @@ namespace Scripts.AutoControlScripts
                 // units.
                 Speed = GetComponent<Rigidbody>().velocity.magnitude * speedmagnitude;
                 // The needle turns one degree clockwise per speed unit.
-                Quaternion temp = Quaternion.Euler(0, 0, -Speed);
-                meter_needle.transform.rotation = Quaternion.Slerp(meter_needle.transform.rotation, temp, Time.deltaTime * 10);
+                meter_needle.transform.rotation = Quaternion.Slerp(meter_needle.transform.rotation, Quaternion.Euler(0, 0, -Speed), Time.deltaTime * 10);
                 turboUI_ani.transform.rotation = Quaternion.Euler(0, 0, turboUI_ani.eulerAngles.z + Time.deltaTime * 50000);
                 SpeedTxt.text = ((int)Speed).ToString();
                 // Pitch runs from 0.8 at rest to 1.8 at MaxSpeed; a MaxSpeed of zero would divide
                 // by zero.
-                Engine_sound.pitch = (float)(((Speed / MaxSpeed) )+ 0.8);
+                Engine_sound.pitch = Speed / MaxSpeed + 0.8f;
 
                 // Motor torque and a direct velocity push are applied together; the push of
                 // speedIncrease per frame does most of the acceleration and depends on frame rate.
@@ -171,7 +170,7 @@ namespace Scripts.AutoControlScripts
                     GetComponent<Rigidbody>().velocity += transform.right * Time.smoothDeltaTime * Speed;
                     if (Speed > 40)
                     {
-                        GetComponent<Rigidbody>().centerOfMass = new Vector3(-0, -0.95f, 0.05F);
+                        GetComponent<Rigidbody>().centerOfMass = new Vector3(0, -0.95f, 0.05F);
                         GetComponent<Rigidbody>().velocity -= transform.forward * TurningBrake;
                     }
                 }
@@ -227,7 +226,6 @@ namespace Scripts.AutoControlScripts
                                 GetComponent<Rigidbody>().velocity += transform.right * 0.3f;
                             }
                         }
-                        ;
                     }
                     // Touching this road surface clears the off-road side flags.
                     if (wheelHit.collider.transform.name.Equals("roadA_bangbgv01"))
@@ -337,7 +335,6 @@ namespace Scripts.AutoControlScripts
         {
             if (RaceStart.gamestart)
             {
-                ;
                 Debug.Log("wallet " + Wallet.match_turbo);
                 if (Wallet.match_turbo > 0)
                 {
@@ -358,7 +355,7 @@ namespace Scripts.AutoControlScripts
         {
             // During a hard turn at speed 70 or more, only the outer side's mark is drawn, and a
             // flag records which side so that BrakingDown turns off only that mark.
-            if (TurnLeft & Speed >= 70)
+            if (TurnLeft && Speed >= 70)
             {
                 rightskidoff = true;
                 SMRCall.SkidMarkOn();
