@@ -38,7 +38,7 @@ namespace Scripts.AutoControlScripts
                 else if (col.name.Equals("MA_Col_back") && nameoftheside.Equals("PA_Col_front"))
                 {
                 // This sets the whole velocity to zero, stopping the vehicle dead.
-                AutoRootObj.GetComponent<Rigidbody>().velocity=Vector3.forward * 0;
+                AutoRootObj.GetComponent<Rigidbody>().velocity=Vector3.zero;
             }
                 else if (col.name.Equals("MA_Col_front") && nameoftheside.Equals("PA_Col_back"))
                 {

@@ -71,7 +71,6 @@ namespace Scripts.Commonscripts
         }
         public void AutoStartPlay()
         {
-            ;
         }
         public void AutoCrashSound()
         {
