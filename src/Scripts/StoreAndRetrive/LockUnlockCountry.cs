@@ -246,7 +246,7 @@ namespace Scripts.StoreAndRetrive
                             if ((position <= 5)&&(position!=0))
                             {
                                 Debug.Log("Unlocked");
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Chennai", true);
+                                SetAndGetAutoData.setBoolean("Chennai", true);
                             }
 
                         }
@@ -272,7 +272,7 @@ namespace Scripts.StoreAndRetrive
                         if (((Wallet.totlal_coins >= loc_unlock[0]) && (position <= 5)&& (position != 0)))
                         {
                             Debug.Log("Correct chennai");
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Delhi", true);
+                            SetAndGetAutoData.setBoolean("Delhi", true);
 
                         }
                        
@@ -291,7 +291,7 @@ namespace Scripts.StoreAndRetrive
                         // unlock in Country_unlock_code.
                         if ((Wallet.totlal_coins >= loc_unlock[2]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Beijing", true);
+                            SetAndGetAutoData.setBoolean("Beijing", true);
 
                         }
 
@@ -307,7 +307,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[3]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Jingzhou", true);
+                            SetAndGetAutoData.setBoolean("Jingzhou", true);
 
                         }
                         time_Beijing = besttime;
@@ -322,7 +322,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[4]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Tokyo", true);
+                            SetAndGetAutoData.setBoolean("Tokyo", true);
 
                         }
                         time_Jingzhou = besttime;
@@ -337,7 +337,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[5]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Kyoto", true);
+                            SetAndGetAutoData.setBoolean("Kyoto", true);
 
                         }
 
@@ -352,7 +352,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[6]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Jakarta", true);
+                            SetAndGetAutoData.setBoolean("Jakarta", true);
 
                         }
                         time_Kyoto = besttime;
@@ -366,7 +366,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[7]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Bandung", true);
+                            SetAndGetAutoData.setBoolean("Bandung", true);
 
                         }
                         time_Jakarta = besttime;
@@ -380,7 +380,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[8]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Bangkok", true);
+                            SetAndGetAutoData.setBoolean("Bangkok", true);
 
                         }
 
@@ -396,7 +396,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[9]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Pattaya", true);
+                            SetAndGetAutoData.setBoolean("Pattaya", true);
 
                         }
 
@@ -412,7 +412,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[10]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Kuala_Lumpur", true);
+                            SetAndGetAutoData.setBoolean("Kuala_Lumpur", true);
 
                         }
 
@@ -428,7 +428,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[11]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Selangor", true);
+                            SetAndGetAutoData.setBoolean("Selangor", true);
 
                         }
 
@@ -445,7 +445,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[12]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Paris", true);
+                            SetAndGetAutoData.setBoolean("Paris", true);
 
                         }
 
@@ -462,7 +462,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[13]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Versailes", true);
+                            SetAndGetAutoData.setBoolean("Versailes", true);
 
                         }
 
@@ -477,7 +477,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[14]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("London", true);
+                            SetAndGetAutoData.setBoolean("London", true);
 
                         }
 
@@ -493,7 +493,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[15]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Wiltshire", true);
+                            SetAndGetAutoData.setBoolean("Wiltshire", true);
 
                         }
 
@@ -508,7 +508,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[16]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("NewYork", true);
+                            SetAndGetAutoData.setBoolean("NewYork", true);
 
                         }
 
@@ -523,7 +523,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[17]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("California", true);
+                            SetAndGetAutoData.setBoolean("California", true);
 
                         }
 
@@ -538,7 +538,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[18]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Cucuta", true);
+                            SetAndGetAutoData.setBoolean("Cucuta", true);
 
                         }
 
@@ -554,7 +554,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[19]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("Cano_Cristales", true);
+                            SetAndGetAutoData.setBoolean("Cano_Cristales", true);
 
                         }
 
@@ -573,7 +573,7 @@ namespace Scripts.StoreAndRetrive
 
                         if ((Wallet.totlal_coins >= loc_unlock[20]) && (position <= 5) && (position != 0))
                         {
-                            Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean(statename, true);
+                            SetAndGetAutoData.setBoolean(statename, true);
 
                         }
 
@@ -1508,7 +1508,7 @@ namespace Scripts.StoreAndRetrive
         /// </summary>
         public static void Country_unlock_code()
         {
-            switch (Scripts.StoreAndRetrive.SetAndGetSelected.selected_country_name)
+            switch (SetAndGetSelected.selected_country_name)
             {
                 case "India":
                     {
@@ -1519,7 +1519,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_Delhi == 1) || (pos_Bangalore == 1) || (pos_Chennai == 1))
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("china", true);
+                                SetAndGetAutoData.setBoolean("china", true);
 
                             }
 
@@ -1533,7 +1533,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_Beijing == 1) || (pos_Jingzhou == 1) )
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("japan", true);
+                                SetAndGetAutoData.setBoolean("japan", true);
 
                             }
 
@@ -1550,7 +1550,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_Bangkok == 1) || (pos_Pattaya == 1) )
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("malaysia", true);
+                                SetAndGetAutoData.setBoolean("malaysia", true);
 
                             }
 
@@ -1566,7 +1566,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_Tokyo == 1) || (pos_Kyoto == 1) )
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("indonesia", true);
+                                SetAndGetAutoData.setBoolean("indonesia", true);
 
                             }
 
@@ -1581,7 +1581,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_Jakarta == 1) || (pos_Bandung == 1) )
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("thailand", true);
+                                SetAndGetAutoData.setBoolean("thailand", true);
 
                             }
 
@@ -1596,7 +1596,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_Kuala_Lumpur == 1) || (pos_Selangor == 1) )
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("France", true);
+                                SetAndGetAutoData.setBoolean("France", true);
 
                             }
 
@@ -1611,7 +1611,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_Paris == 1) || (pos_Versailes == 1) )
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("UK", true);
+                                SetAndGetAutoData.setBoolean("UK", true);
 
                             }
 
@@ -1627,7 +1627,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_London == 1) || (pos_Wiltshire == 1))
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("USA", true);
+                                SetAndGetAutoData.setBoolean("USA", true);
 
                             }
 
@@ -1657,7 +1657,7 @@ namespace Scripts.StoreAndRetrive
                         {
                             if ((pos_NewYork == 1) || (pos_California == 1))
                             {
-                                Scripts.StoreAndRetrive.SetAndGetAutoData.setBoolean("colombia", true);
+                                SetAndGetAutoData.setBoolean("colombia", true);
 
                             }
                         }
