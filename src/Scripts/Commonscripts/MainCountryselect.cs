@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using Scripts.StoreAndRetrive;
+using Scripts.UI_Scripts;
 using UnityEngine.UI;
 using UnityEngine;
 
@@ -17,7 +19,7 @@ namespace Scripts.Commonscripts
         public GameObject selectionCountrys;
         public GameObject zoomout_icon;
         public string countryname;
-        protected Scripts.UI_Scripts.StateDetails state_instance;
+        protected StateDetails state_instance;
 
 
         //country select animation
@@ -92,11 +94,11 @@ namespace Scripts.Commonscripts
             LRbtn[0].SetActive(false);
             LRbtn[1].SetActive(false);
 
-            if (!StoreAndRetrive.SetAndGetAutoData.getBoolean("India"))
-            { StoreAndRetrive.SetAndGetSelected.selected_country_name = "India"; }
+            if (!SetAndGetAutoData.getBoolean("India"))
+            { SetAndGetSelected.selected_country_name = "India"; }
             // lock and unlock
-            StoreAndRetrive.SetAndGetAutoData.setBoolean("Bangalore", true);
-            StoreAndRetrive.SetAndGetAutoData.setBoolean("India", true);
+            SetAndGetAutoData.setBoolean("Bangalore", true);
+            SetAndGetAutoData.setBoolean("India", true);
             ExitPanel.SetActive(false);
         }
         void Start()
@@ -163,7 +165,7 @@ namespace Scripts.Commonscripts
         {
             LRbtn[0].SetActive(true);
             LRbtn[1].SetActive(true);
-            countryselected(StoreAndRetrive.SetAndGetSelected.selected_country_name);
+            countryselected(SetAndGetSelected.selected_country_name);
         }
         public void ExitYes()
         {
@@ -188,14 +190,14 @@ namespace Scripts.Commonscripts
                 {
                     Country_name_txt.text = "<<   " + countryname_arg + "   >>";
                     countryname = countryname_arg;
-                    StoreAndRetrive.SetAndGetSelected.selected_country_name = countryname;
+                    SetAndGetSelected.selected_country_name = countryname;
                     sc_no = i;
                     selectionCountrys.SetActive(false);
                     camerapos = campos[i];
                     ZoomInOut = true;
                     StartCoroutine(state_cup_in_ani());
 
-                    if (StoreAndRetrive.SetAndGetAutoData.getBoolean(countryname_arg) == true)
+                    if (SetAndGetAutoData.getBoolean(countryname_arg) == true)
                     {
 
                         if (lock_check == true)
@@ -210,7 +212,7 @@ namespace Scripts.Commonscripts
                     {
                         button_lock.SetActive(false);
                         lock_ani.Play("unlock_msg");
-                        unlock_amount.text = "" + StoreAndRetrive.LockUnlockCountry.GetcountryCoin(countryname);
+                        unlock_amount.text = "" + LockUnlockCountry.GetcountryCoin(countryname);
                         lock_check = true;
                     }
 
@@ -239,12 +241,12 @@ namespace Scripts.Commonscripts
         // panel ui
         public void state_selected(string state_name)
         {
-            Debug.Log(state_name + "boo-->" + StoreAndRetrive.SetAndGetAutoData.getBoolean(state_name) + "bo--->" + lock_check);
+            Debug.Log(state_name + "boo-->" + SetAndGetAutoData.getBoolean(state_name) + "bo--->" + lock_check);
 
-            if (StoreAndRetrive.SetAndGetAutoData.getBoolean(state_name) == true && lock_check == false)
+            if (SetAndGetAutoData.getBoolean(state_name) == true && lock_check == false)
             {
 
-                StoreAndRetrive.SetAndGetSelected.selected_state_name = state_name;
+                SetAndGetSelected.selected_state_name = state_name;
                 bg1.sprite = state_instance.get_bg1();
                 bg2.sprite = state_instance.get_bg2();
                 state_name_txt.text = state_instance.get_state_name();
@@ -252,8 +254,8 @@ namespace Scripts.Commonscripts
                 day_night_icon.sprite = state_instance.get_day_or_night_icon();
                 lap_text.text = state_instance.get_how_many_lap().ToString();
                 miles_text.text = state_instance.get_track_mils();
-                coin_text.text = "" + StoreAndRetrive.LockUnlockCountry.get_Coin_amount(state_name);
-                float bestTime = StoreAndRetrive.LockUnlockCountry.get_Besttime(state_name);
+                coin_text.text = "" + LockUnlockCountry.get_Coin_amount(state_name);
+                float bestTime = LockUnlockCountry.get_Besttime(state_name);
                 if (bestTime == 0)
                 {
                     besttime_text.text = "--/--/--";
@@ -263,17 +265,17 @@ namespace Scripts.Commonscripts
                 else
                 {
                     besttime_text.text = ((int)bestTime / 60).ToString("00") + "\"" + ((int)bestTime % 60).ToString("00") + "\"" + ((int)((bestTime * 1000) % 1000)).ToString("000").Substring(0, 2);
-                    pos_text.text = "" + StoreAndRetrive.LockUnlockCountry.get_position(state_name);
+                    pos_text.text = "" + LockUnlockCountry.get_position(state_name);
                 }
 
                 //win
-                if (StoreAndRetrive.LockUnlockCountry.get_position(state_name) > 3 || StoreAndRetrive.LockUnlockCountry.get_position(state_name) == 0)
+                if (LockUnlockCountry.get_position(state_name) > 3 || LockUnlockCountry.get_position(state_name) == 0)
                 {
                     winning_img.sprite = cup_image[3];
                 }
                 else
                 {
-                    winning_img.sprite = cup_image[StoreAndRetrive.LockUnlockCountry.get_position(state_name) - 1];
+                    winning_img.sprite = cup_image[LockUnlockCountry.get_position(state_name) - 1];
                 }
                 Trackpanel_ani_in();
 
@@ -312,9 +314,9 @@ namespace Scripts.Commonscripts
         }
 
 
-        public Scripts.UI_Scripts.StateDetails Instanceofobject(string nameofobject)
+        public StateDetails Instanceofobject(string nameofobject)
         {
-            state_instance = GameObject.Find(nameofobject).GetComponent<Scripts.UI_Scripts.StateDetails>();
+            state_instance = GameObject.Find(nameofobject).GetComponent<StateDetails>();
             return state_instance;
         }
 
