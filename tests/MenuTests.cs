@@ -22,7 +22,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M1_countries_step_in_map_order_wrap_show_their_lock_and_zoom_out()
+    public void Countries_step_in_map_order_wrap_show_their_lock_and_zoom_out()
     {
         Assert.Equal("<<   India   >>", Text("Country_name_txt"));
         Map.NextCountry();
@@ -47,7 +47,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_a_touched_city_fills_the_track_panel_from_its_details_and_progress()
+    public void A_touched_city_fills_the_track_panel_from_its_details_and_progress()
     {
         LockUnlockCountry.pos_Bangalore = 2;
         LockUnlockCountry.time_Bangalore = 83.456f;
@@ -72,7 +72,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_a_city_never_raced_shows_dashes_a_locked_one_its_price_until_Ok_and_empty_screen_nothing()
+    public void A_city_never_raced_shows_dashes_a_locked_one_its_price_until_Ok_and_empty_screen_nothing()
     {
         Touch(new Vector2(700, 700));
         Assert.Equal("", Text("state_name_txt"));
@@ -93,7 +93,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_panels_play_their_animations_with_their_delays()
+    public void Panels_play_their_animations_with_their_delays()
     {
         Map.Trackpanel_ani_in();
         Assert.True(Obj("Trackselectionpanel").activeSelf);
@@ -124,7 +124,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_Escape_opens_the_exit_dialog_No_closes_it_Yes_quits()
+    public void Escape_opens_the_exit_dialog_No_closes_it_Yes_quits()
     {
         Input.Press(KeyCode.Escape);
         Engine.Frame();
@@ -140,7 +140,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_bikes_browse_with_wrap_and_only_an_owned_bike_is_saved_and_worn_next_time()
+    public void Bikes_browse_with_wrap_and_only_an_owned_bike_is_saved_and_worn_next_time()
     {
         Garage.nextAuto();
         Assert.Equal("Jet Black", Text("Autoname_txt"));
@@ -166,7 +166,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_an_unpaid_purchase_leaves_the_bike_locked()
+    public void An_unpaid_purchase_leaves_the_bike_locked()
     {
         Garage.nextAuto();
         var said = Console(() => Garage.Buy_this_Auto());
@@ -177,7 +177,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_an_approved_purchase_owns_the_shown_bike_and_nothing_is_bought_before_one_is_shown()
+    public void An_approved_purchase_owns_the_shown_bike_and_nothing_is_bought_before_one_is_shown()
     {
         UnityPurchasing.approvesPurchasesInTests = true;
         Garage.Buy_this_Auto();
@@ -195,7 +195,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M7_store_purchases_fail_unpaid_the_approved_ad_removal_is_stored_and_restore_is_unsupported()
+    public void Store_purchases_fail_unpaid_the_approved_ad_removal_is_stored_and_restore_is_unsupported()
     {
         var store = Get<Purchase>("purchaseHere");
         var said = Console(() =>
@@ -220,7 +220,7 @@ public class MenuTests
     [InlineData(1, true, false)]
     [InlineData(2, true, false)]
     [InlineData(3, false, true)]
-    public void M8_a_control_scheme_is_stored_with_its_auto_acceleration_and_tilt(int scheme, bool autoAccel, bool tilt)
+    public void A_control_scheme_is_stored_with_its_auto_acceleration_and_tilt(int scheme, bool autoAccel, bool tilt)
     {
         var controls = Get<AutoMenuControllerMain>("AutoMenuControllerMain");
         controls.ChangeTheController(scheme);
@@ -230,7 +230,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_an_unknown_scheme_changes_nothing_stored_and_the_stored_one_is_reapplied_when_the_menu_starts()
+    public void An_unknown_scheme_changes_nothing_stored_and_the_stored_one_is_reapplied_when_the_menu_starts()
     {
         var controls = Get<AutoMenuControllerMain>("AutoMenuControllerMain");
         controls.ChangeTheController(1);
@@ -245,7 +245,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_sliders_store_show_and_set_the_volume_and_come_back_on_the_next_menu()
+    public void Sliders_store_show_and_set_the_volume_and_come_back_on_the_next_menu()
     {
         Get<Slider>("volume_range").value = 0.456f;
         Get<Slider>("Engine_range").value = 0.5f;
@@ -263,7 +263,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_a_stored_master_volume_of_zero_keeps_the_scene_defaults()
+    public void A_stored_master_volume_of_zero_keeps_the_scene_defaults()
     {
         Get<Slider>("music_range").value = 0.3f;
         Get<Slider>("volume_range").value = 0;
@@ -273,7 +273,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M10_sounds_play_pause_muting_crashes_resume_and_stop()
+    public void Sounds_play_pause_muting_crashes_resume_and_stop()
     {
         Sound.MenuBackgroundPlay();
         Sound.MenuButtonClickPlay();

@@ -21,7 +21,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R1_throttle_reaches_MaxSpeed_and_drives_the_dials_wheels_and_steering()
+    public void Throttle_reaches_MaxSpeed_and_drives_the_dials_wheels_and_steering()
     {
         Bike.AccelerationUP();
         Engine.Run(3);
@@ -47,7 +47,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R1_steering_at_rest_turns_the_front_wheels_by_DAmax()
+    public void Steering_at_rest_turns_the_front_wheels_by_DAmax()
     {
         Bike.TurnRightUp();
         Engine.Frame();
@@ -55,7 +55,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R1_off_road_slows_the_bike_above_20_and_the_road_clears_the_side_flags()
+    public void Off_road_slows_the_bike_above_20_and_the_road_clears_the_side_flags()
     {
         Bike.AccelerationUP();
         Engine.Run(3);
@@ -73,7 +73,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R2_braking_draws_trails_with_smoke_and_brake_light_then_leaves_them_for_five_seconds()
+    public void Braking_draws_trails_with_smoke_and_brake_light_then_leaves_them_for_five_seconds()
     {
         Bike.AccelerationUP();
         Engine.Run(1);
@@ -97,7 +97,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R2_a_fast_turn_marks_and_lifts_only_the_outer_tyre_and_Space_marks_without_smoke()
+    public void A_fast_turn_marks_and_lifts_only_the_outer_tyre_and_Space_marks_without_smoke()
     {
         Bike.AccelerationUP();
         Engine.Run(3);
@@ -119,7 +119,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R3_turbo_spends_a_charge_for_two_seconds_the_HUD_fades_at_none_and_a_restart_ends_it()
+    public void Turbo_spends_a_charge_for_two_seconds_the_HUD_fades_at_none_and_a_restart_ends_it()
     {
         Assert.Equal(3, Wallet.match_turbo);
         Bike.TurboUp();
@@ -150,7 +150,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R4_fuel_runs_low_then_out_and_the_panel_opens_once()
+    public void Fuel_runs_low_then_out_and_the_panel_opens_once()
     {
         var gauge = Get<Image>("fuellevel");
         Engine.Run(1);
@@ -181,7 +181,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R4_nothing_drains_while_paused()
+    public void Nothing_drains_while_paused()
     {
         float before = Get<Image>("fuellevel").fillAmount;
         RaceStart.pauseEnabled = true;
@@ -190,7 +190,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R5_the_L_key_plays_the_power_hit()
+    public void The_L_key_plays_the_power_hit()
     {
         Assert.False(Get<ParticleSystem>("PowerHit1").isPlaying);
         Input.Press(KeyCode.L);
@@ -199,7 +199,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R6_the_camera_view_swaps_and_the_fuel_gauge_follows()
+    public void The_camera_view_swaps_and_the_fuel_gauge_follows()
     {
         var camera = Get<CameraController>("CameraController");
         camera.Change_Camera_view();
@@ -212,7 +212,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R7_a_side_hit_sparks_that_side_for_a_tenth_of_a_second_with_the_crash_sound()
+    public void A_side_hit_sparks_that_side_for_a_tenth_of_a_second_with_the_crash_sound()
     {
         Engine.Contact(Obj("MA_Col_right"), Obj("PA_Col_left"));
         Assert.True(Emitting("ps_right"));
@@ -224,7 +224,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R7_barriers_spark_briefly_sides_that_do_not_face_do_nothing_and_a_pause_mutes_the_crash()
+    public void Barriers_spark_briefly_sides_that_do_not_face_do_nothing_and_a_pause_mutes_the_crash()
     {
         Engine.Contact(Obj("MA_Col_front"), Obj("innercolobj"));
         Assert.True(Emitting("ps_front"));
@@ -241,7 +241,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R8_the_opponent_is_pushed_stopped_or_boosted_by_the_side_it_is_hit_on()
+    public void The_opponent_is_pushed_stopped_or_boosted_by_the_side_it_is_hit_on()
     {
         var opponent = Get<Rigidbody>("AIAuto");
         Engine.Contact(Obj("MA_Col_right"), Obj("PA_Col_left"));
@@ -257,7 +257,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R8_track_walls_push_only_the_front_along_the_opponents_own_axis_and_spent_turbo_does_nothing()
+    public void Track_walls_push_only_the_front_along_the_opponents_own_axis_and_spent_turbo_does_nothing()
     {
         var opponent = Get<Rigidbody>("AIAuto");
         Obj("AIAuto").transform.rotation = Quaternion.Euler(0, 90, 0);

@@ -27,7 +27,7 @@ public class ResultsTests
     }
 
     [Fact]
-    public void W1_the_result_panel_shows_the_race_and_hands_the_better_time_to_Fb_login()
+    public void The_result_panel_shows_the_race_and_hands_the_better_time_to_Fb_login()
     {
         Wallet.Raceer_name = "Ace";
         Race();
@@ -64,7 +64,7 @@ public class ResultsTests
     }
 
     [Fact]
-    public void W2_rewards_count_up_once_and_progress_unlocks_Delhi_on_the_second_race()
+    public void Rewards_count_up_once_and_progress_unlocks_Delhi_on_the_second_race()
     {
         Finish(1, 83.456f, 40, 12);
         Assert.Equal("150/150", Text("Coins1"));
@@ -96,7 +96,7 @@ public class ResultsTests
     }
 
     [Fact]
-    public void W2_a_worse_race_keeps_the_best_time_and_place_and_the_record()
+    public void A_worse_race_keeps_the_best_time_and_place_and_the_record()
     {
         Finish(1, 80, 40, 12);
         Finish(4, 95, 0, 0);
@@ -108,7 +108,7 @@ public class ResultsTests
     }
 
     [Fact]
-    public void W3_the_achievements_UI_lists_what_the_wallet_has_reached()
+    public void The_achievements_UI_lists_what_the_wallet_has_reached()
     {
         Race();
         Wallet.totlal_coins = 950;
